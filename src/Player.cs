@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Player : MonoBehaviour
+{
+	public bool isAlive = true;
+}
