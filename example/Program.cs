@@ -14,13 +14,12 @@ Types car = new GameObject("TrafficCar").AddComponent<Types>();
 car.EntityType = Types.TypeEntity.Cars;
 car.carSlot = 3;
 car.canCarRandomChangeColor = true;
-car.carMaterial = new Material();
+car.carMaterial = car.gameObject.AddComponent<Renderer>().material = new Material();
 
 foreach (Types entity in new[] { coin, car })
 {
 	entity.gameObject.SendMessage("Start");
-	for (int i = 0; i < 3; i++)
-		entity.gameObject.SendMessage("FixedUpdate");
+	entity.gameObject.SendMessage("FixedUpdate");
 	Quaternion r = entity.transform.rotation;
 	System.Console.WriteLine($"{entity.name} rotation: ({r.x}, {r.y}, {r.z}, {r.w})");
 	entity.gameObject.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());

@@ -55,7 +55,10 @@ public class Types : MonoBehaviour
 		player = (Player)FindObjectOfType(typeof(Player));
 		gameManager = (GameManager)FindObjectOfType(typeof(GameManager));
 		if(canCarRandomChangeColor && carMaterial != null)
+		{
+			carMaterial = GetComponent<Renderer>().material = new Material(carMaterial);
 			carMaterial.color = new Color(Random.Range(0.0f, 0.9f), Random.Range(0.1f, 0.9f), Random.Range(0.0f, 0.9f));
+		}
 	}
 	
 	private void OnTriggerEnter(Collider c)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which cannot be had here: only what TrafficRace's scripts call.
+// Stand-in for the Unity engine: only what TrafficRace's scripts call.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -55,6 +55,7 @@ public class Component : Object
 
 public class MonoBehaviour : Component { }
 public class Collider : Component { }
+public class Renderer : Component { public Material material; }
 public class AudioClip : Object { }
 
 public class Transform : Component { public Quaternion rotation = Quaternion.Euler(0, 0, 0); }
@@ -65,7 +66,7 @@ public class AudioSource : Component
 	public void PlayOneShot(AudioClip clip) => played = clip;
 }
 
-public class Material { public Color color; }
+public class Material(Material source = null) { public Color color = source?.color ?? default; }
 
 public struct Color
 {
@@ -91,7 +92,4 @@ public static class Random
 	public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
 }
 
-public class AddComponentMenu : Attribute
-{
-	public AddComponentMenu(string menuName) { }
-}
+public class AddComponentMenu(string menuName) : Attribute { }

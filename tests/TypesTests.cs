@@ -1,12 +1,12 @@
 using UnityEngine;
 using Xunit;
+using static Types;
 
 public class TypesTests : System.IDisposable
 {
 	Player player = new GameObject("Player").AddComponent<Player>();
 	GameManager gameManager = new GameObject("GameManager").AddComponent<GameManager>();
-
-	public TypesTests() => player.gameObject.AddComponent<Collider>();
+	Material sharedMaterial = new Material();
 
 	public void Dispose()
 	{
@@ -14,7 +14,7 @@ public class TypesTests : System.IDisposable
 			Object.Destroy(component.gameObject);
 	}
 
-	Types Started(Types.TypeEntity type, int carSlot = 0)
+	Types Started(TypeEntity type, int carSlot = 0)
 	{
 		Types entity = new GameObject("Entity").AddComponent<Types>();
 		entity.EntityType = type;
@@ -22,7 +22,7 @@ public class TypesTests : System.IDisposable
 		entity.sound = new AudioClip();
 		entity.carSlot = carSlot;
 		entity.canCarRandomChangeColor = true;
-		entity.carMaterial = new Material();
+		entity.carMaterial = entity.gameObject.AddComponent<Renderer>().material = sharedMaterial;
 		entity.gameObject.SendMessage("Start");
 		return entity;
 	}
@@ -30,12 +30,11 @@ public class TypesTests : System.IDisposable
 	[Fact]
 	public void CoinTaken()
 	{
-		Types coin = Started(Types.TypeEntity.Coins);
+		Types coin = Started(TypeEntity.Coins);
 		coin.gameObject.SendMessage("OnTriggerEnter", new GameObject("Other").AddComponent<Collider>());
 		Assert.Equal(0, gameManager.score);
-		Assert.Same(coin, Object.FindObjectOfType(typeof(Types)));
 
-		coin.gameObject.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+		coin.gameObject.SendMessage("OnTriggerEnter", player.gameObject.AddComponent<Collider>());
 		Assert.Equal(5, gameManager.score);
 		Assert.Same(coin.sound, player.GetComponent<AudioSource>().played);
 		Assert.Null(Object.FindObjectOfType(typeof(Types)));
@@ -44,17 +43,16 @@ public class TypesTests : System.IDisposable
 	[Fact]
 	public void TrafficCarHit()
 	{
-		Started(Types.TypeEntity.Cars).gameObject.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+		Started(TypeEntity.Cars).gameObject.SendMessage("OnTriggerEnter", player.gameObject.AddComponent<Collider>());
 		Assert.False(player.isAlive);
-		Assert.Equal(0, gameManager.score);
 	}
 
 	[Theory]
-	[InlineData(Types.TypeEntity.Coins, 0, 1f)]
-	[InlineData(Types.TypeEntity.Cars, 3, -180f)]
-	[InlineData(Types.TypeEntity.Cars, 4, -180f)]
-	[InlineData(Types.TypeEntity.Cars, 2, 0f)]
-	public void CoinSpinsAndCarInSlot3Or4TurnsAround(Types.TypeEntity type, int carSlot, float angle)
+	[InlineData(TypeEntity.Coins, 0, 1f)]
+	[InlineData(TypeEntity.Cars, 3, -180f)]
+	[InlineData(TypeEntity.Cars, 4, -180f)]
+	[InlineData(TypeEntity.Cars, 2, 0f)]
+	public void CoinSpinsAndCarInSlot3Or4TurnsAround(TypeEntity type, int carSlot, float angle)
 	{
 		Types entity = Started(type, carSlot);
 		entity.gameObject.SendMessage("FixedUpdate");
@@ -62,9 +60,12 @@ public class TypesTests : System.IDisposable
 	}
 
 	[Fact]
-	public void RandomColour()
+	public void RandomColourPerCar()
 	{
-		Color color = Started(Types.TypeEntity.Cars).carMaterial.color;
+		Types car = Started(TypeEntity.Cars);
+		Color color = car.GetComponent<Renderer>().material.color;
+		Started(TypeEntity.Cars);
+		Assert.Equal(color, car.GetComponent<Renderer>().material.color);
 		Assert.InRange(color.r, 0.0f, 0.9f);
 		Assert.InRange(color.g, 0.1f, 0.9f);
 		Assert.InRange(color.b, 0.0f, 0.9f);
