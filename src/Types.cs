@@ -72,7 +72,7 @@ public class Types : MonoBehaviour
 				{
 					//Checking if the Player.cs have a AudioSoure in this case we add a new one.
 					if (player.GetComponent<AudioSource>() == null){player.gameObject.AddComponent<AudioSource>();}
-					player.GetComponent<AudioSource>().GetComponent<AudioSource>().PlayOneShot(sound);
+					player.GetComponent<AudioSource>().PlayOneShot(sound);
 				}
 			Destroy(gameObject);
 			
@@ -86,7 +86,7 @@ public class Types : MonoBehaviour
 				{
 					//Checking if the Player have a AudioSource, in this case we add a new one.
 					if (player.GetComponent<AudioSource>() == null){player.gameObject.AddComponent<AudioSource>();}
-					player.GetComponent<AudioSource>().GetComponent<AudioSource>().PlayOneShot(sound);
+					player.GetComponent<AudioSource>().PlayOneShot(sound);
 				}
 				player.isAlive = false;
 			
