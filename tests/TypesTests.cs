@@ -45,6 +45,7 @@ public class TypesTests : System.IDisposable
 	{
 		Started(TypeEntity.Cars).gameObject.SendMessage("OnTriggerEnter", player.gameObject.AddComponent<Collider>());
 		Assert.False(player.isAlive);
+		Assert.Equal(0, gameManager.score);
 	}
 
 	[Theory]
